@@ -156,7 +156,7 @@ namespace RenveRel.KeepBluechattin
         private System.Windows.Forms.MenuItem itemvNote;
         private System.Windows.Forms.MenuItem itemPlainText;
         private System.Windows.Forms.MenuItem itemMain;
-        private Conversation currConversation;
+        private GUnit currConversation;
         private string currFormat;
     }
 }

@@ -15,7 +15,7 @@ namespace RenveRel.KeepBluechattin
         {
             // Any value other than "vcf", "vnt" or "txt" falls back to vCard, matching the combo
             // default in the options window.
-            currFormat = KeepBluechattin.messageFormat[0];
+            currFormat = Cc.messageFormat[0];
             switch (currFormat)
             {
                 case "vcf":
@@ -40,12 +40,12 @@ namespace RenveRel.KeepBluechattin
                     break;
             }
         }
-        internal void LoadConversation(Conversation conversation)
+        internal void SetUnit(GUnit conversation)
         {
             currConversation = conversation;
             // Opening the chat marks the conversation as no longer new.
-            currConversation.isNew = false;
-            if (KeepBluechattin.btInitOk)
+            currConversation.mHasBlue = false;
+            if (Cc.btInitOk)
             {
                 textBoxInput.Enabled = true;
                 labelStatus.Text = "Write message below, press 'Send'";
@@ -55,13 +55,13 @@ namespace RenveRel.KeepBluechattin
                 textBoxInput.Enabled = false;
                 labelStatus.Text = "Bluetooth is disabled";
             }
-            this.Text = string.Format("Chat with {0}", conversation.ReadableName);
+            this.Text = string.Format("Chat with {0}", conversation.mName);
             textBoxInput.Text = "";
             initFormat();
-            MessageArchiving.InitArchive(conversation);
+            ChatLog.PrepareLogFile(conversation);
             refreshChat(null, null);
             // Subscribes on every load; each call adds another handler to the shared event.
-            MessageArchiving.MessageReceivedEvent += new System.EventHandler(messageReceived);
+            ChatLog.LogChanged += new System.EventHandler(messageReceived);
         }
         private void messageReceived(object sender, System.EventArgs e)
         {
@@ -76,7 +76,7 @@ namespace RenveRel.KeepBluechattin
         private void refreshChat(object sender, System.EventArgs e)
         {
             webBrowserChat.SuspendLayout();
-            webBrowserChat.Navigate(new Uri(@"file://" + MessageArchiving.archivePath.Replace(@"\\", "/")));
+            webBrowserChat.Navigate(new Uri(@"file://" + ChatLog.LogFilePath.Replace(@"\\", "/")));
             webBrowserChat.ResumeLayout();
         }
         private void closeItem_Click(object sender, System.EventArgs e)
@@ -102,30 +102,28 @@ namespace RenveRel.KeepBluechattin
             labelStatus.Update();
             // A result of 1 counts as success; any other value takes the failure branch, which
             // reports lastError when it is set.
-            int result = KeepBluechattin.sendMessage(textBoxInput.Text.Trim(), currConversation.device.DeviceAddress, currFormat);
+            int result = Cc.sendMessage(textBoxInput.Text.Trim(), currConversation.mDevice.DeviceAddress, currFormat);
             if (result == 1)
             {
                 labelStatus.Text = DateTime.Now.TimeOfDay.ToString() + " Message sent";
-                // The refresh runs before AddMessage, so the just-sent text may not appear until
-                // the next refresh.
-                refreshChat(null, null);
                 // add message to the current chat
-                MessageArchiving.AddMessage(KeepBluechattin.frndlyMe, textBoxInput.Text, currFormat);
-                currConversation.newMessages = true;
+                ChatLog.AppendMessage(Cc.frndlyMe, textBoxInput.Text, currFormat);
+                refreshChat(null, null);
+                currConversation.mHasOutbox = true;
                 textBoxInput.Text = "";
                 textBoxInput.Update();
             }
             else
             {
-                if (KeepBluechattin.lastError != "")
+                if (Cc.lastError != "")
                 {
-                    labelStatus.Text = DateTime.Now.TimeOfDay.ToString() + " Failed (" + KeepBluechattin.lastError + ")";
+                    labelStatus.Text = DateTime.Now.TimeOfDay.ToString() + " Failed (" + Cc.lastError + ")";
                 }
                 else
                 {
                     labelStatus.Text = DateTime.Now.TimeOfDay.ToString() + " Failed to send";
                 }
-                currConversation.newMessages = false;
+                currConversation.mHasOutbox = false;
                 currConversation.errorSending = true;
             }
             itemMsgCommands.Enabled = true;
@@ -173,10 +171,10 @@ namespace RenveRel.KeepBluechattin
             if (MessageBox.Show("Do you really want to delete all messages in the current chat?",
                 "Empty Chat", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
-                // The archive file is removed first and then recreated by InitArchive, so the view
+                // The archive file is removed first and then recreated by PrepareLogFile, so the view
                 // shows an empty chat.
-                System.IO.File.Delete(MessageArchiving.archivePath);
-                MessageArchiving.InitArchive(currConversation);
+                System.IO.File.Delete(ChatLog.LogFilePath);
+                ChatLog.PrepareLogFile(currConversation);
                 refreshChat(null, null);
             }
         }

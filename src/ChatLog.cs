@@ -9,8 +9,8 @@ namespace RenveRel.KeepBluechattin
 	#region ChatLog [internal static class]
 	
 	/// <summary>
-	/// Shared static state: LogFilePath and chat always point at the device last set by
-	/// PrepareLogFile or AppendAttachment, and AppendMessage writes to whichever that is.
+	/// Shared static state: LogFilePath points at the device last set by PrepareLogFile, and
+	/// AppendMessage writes to it.
 	/// </summary>
 	internal static class ChatLog
 	{
@@ -159,7 +159,7 @@ namespace RenveRel.KeepBluechattin
 		// Add inbox message to chat file
 		public static void AppendAttachment(GUnit unit, string filePath)
 		{
-			path = Path.Combine( Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase), chatFileName );
+			path = Path.Combine( Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), chatFileName );
 			if (!Directory.Exists(path))
 			{
 				Directory.CreateDirectory(path);
@@ -168,12 +168,12 @@ namespace RenveRel.KeepBluechattin
 
 			// One log per device: e.g. "00:1A:7D:DA:71:13" becomes "001A7DDA7113.xml", so a phone
 			// always reopens its own history.
-			LogFilePath = Path.Combine(path,
+			string logFile = Path.Combine(path,
 				unit.mDevice.DeviceAddress.ToString().Replace(":","") + ".xml" );
 			
 	
 			chat = new XmlDocument();
-			if (!File.Exists(LogFilePath))
+			if (!File.Exists(logFile))
 			{
 				XmlDeclaration xmldecl = chat.CreateXmlDeclaration("1.0", "utf-8", null);
 			
@@ -197,7 +197,7 @@ namespace RenveRel.KeepBluechattin
 				// open chat file
 			{
 				// Unlike AppendMessage, a load failure here isn't caught and reaches the caller.
-				chat.Load(LogFilePath);
+				chat.Load(logFile);
 			}
 			// create new message
 			XmlElement message = chat.CreateElement("message");
@@ -230,20 +230,19 @@ namespace RenveRel.KeepBluechattin
 			date.AppendChild( dateText     );
 			attach.AppendChild( attachText );
 			
-			chat.Save( LogFilePath );		
+			chat.Save( logFile );		
 			// Attachments raise LogChanged here; AppendMessage saves without raising it.
 			OnLogChanged(new object(), new EventArgs());
 		}
 
 		/// <summary>
-		/// Makes unit the target of later AppendMessage calls. AppendAttachment also moves
-		/// LogFilePath, so after a received file AppendMessage writes to the sender's log until
-		/// this runs again.
+		/// Makes unit the target of later AppendMessage calls. AppendAttachment writes the
+		/// sender's log without moving LogFilePath.
 		/// </summary>
 		public static void PrepareLogFile(GUnit unit)
 		{
 			currentUnit = unit;
-			path = Path.Combine( Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase), chatFileName );
+			path = Path.Combine( Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), chatFileName );
 			if (!Directory.Exists(path))
 			{
 				Directory.CreateDirectory(path);

@@ -253,6 +253,8 @@ namespace RenveRel.KeepBluechattin
 			{
 				// For example, three units give "Keep Bluechattin' (3)".
 				Text = window_title + " (" + listViewMain.Items.Count + ")";
+				// Detached first, so the handler stays attached once however often the list refills.
+				listViewMain.ItemActivate -= new EventHandler(OnContextMenuClick);
 				listViewMain.ItemActivate += new EventHandler(OnContextMenuClick);
 				menuItemMessageNew.Enabled = true;
 			}
@@ -432,7 +434,7 @@ namespace RenveRel.KeepBluechattin
 		/// </summary>
 		private void OnHelpClick(object sender, System.EventArgs e)
 		{
-			string path_to_file = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\" + help_file;
+			string path_to_file = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + help_file;
 
 			if (File.Exists(path_to_file))
 			{
