@@ -77,7 +77,8 @@ namespace RenveRel.KeepBluechattin
 		public static void OpenConfig()
 		{
 			SettingsManager.LoadSettings();
-			messageFormat = SettingsManager.hiveKey.GetValues("MessageFormat");
+			// an absent format is taken as vCard, as in the options window
+			messageFormat = SettingsManager.hiveKey.GetValues("MessageFormat") ?? new string[] { "vcf" };
 			greeting = SettingsManager.hiveKey.Get("AutoMessageGreeting");
 		}
 		#endregion

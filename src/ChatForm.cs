@@ -60,8 +60,15 @@ namespace RenveRel.KeepBluechattin
             initFormat();
             ChatLog.PrepareLogFile(conversation);
             refreshChat(null, null);
-            // Subscribes on every load; each call adds another handler to the shared event.
+            // Detached first, so the handler stays attached once however often a chat is loaded.
+            ChatLog.LogChanged -= new System.EventHandler(messageReceived);
             ChatLog.LogChanged += new System.EventHandler(messageReceived);
+        }
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            // A closed chat has no window to refresh; SetUnit attaches the handler again.
+            ChatLog.LogChanged -= new System.EventHandler(messageReceived);
+            base.OnFormClosed(e);
         }
         private void messageReceived(object sender, System.EventArgs e)
         {

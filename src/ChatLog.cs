@@ -117,33 +117,39 @@ namespace RenveRel.KeepBluechattin
 				switch (ext)
 				{
 					case "vcf":
-						StreamReader reader = File.OpenText(fileName);
-						while (!reader.EndOfStream)
+						using (StreamReader reader = File.OpenText(fileName))
 						{
-							string UserName = reader.ReadLine();
-							// For a card line "N:Doe;John" this returns "Doe;John"; the first
-							// matching line wins.
-							if (UserName.StartsWith("N:"))
+							while (!reader.EndOfStream)
 							{
-								return UserName.Substring(2);
+								string UserName = reader.ReadLine();
+								// For a card line "N:Doe;John" this returns "Doe;John"; the first
+								// matching line wins.
+								if (UserName.StartsWith("N:"))
+								{
+									return UserName.Substring(2);
+								}
 							}
 						}
 						break;
 					case "vnt":
-						StreamReader reader2 = File.OpenText(fileName);
-						while (!reader2.EndOfStream)
+						using (StreamReader reader2 = File.OpenText(fileName))
 						{
-							string NoteData = reader2.ReadLine();
-							if (NoteData.StartsWith("BODY:"))
+							while (!reader2.EndOfStream)
 							{
-								return NoteData.Substring(5);
+								string NoteData = reader2.ReadLine();
+								if (NoteData.StartsWith("BODY:"))
+								{
+									return NoteData.Substring(5);
+								}
 							}
 						}
 						break;
 					case "":
 					case "txt":
-						StreamReader reader3 = File.OpenText(fileName);
-						return reader3.ReadToEnd();
+						using (StreamReader reader3 = File.OpenText(fileName))
+						{
+							return reader3.ReadToEnd();
+						}
 					default:
 						return "Unknown: " + Path.GetFileName(fileName);
 				}

@@ -422,6 +422,7 @@ namespace RenveRel.KeepBluechattin
 			AboutForm dlg = new AboutForm();
 
 			dlg.ShowDialog();
+			dlg.Dispose();
 			
 			Show();
 		}
@@ -487,6 +488,7 @@ namespace RenveRel.KeepBluechattin
 			{
 				OptionsForm opts = new OptionsForm();
 				opts.ShowDialog();
+				opts.Dispose();
 				// Runs after the modal dialog closes, so changed options apply to scanning.
 				Cc.UpdateScan();
 				Show();

@@ -12,21 +12,21 @@ namespace RenveRel.KeepBluechattin
                 InitializeComponent();
                 InitValues();
             }
-            catch 
+            catch (Exception ex)
             {
-                MessageBox.Show("Error ocured while loading options");
-                // On any load failure the form disposes itself after the message, so the caller
-                // gets a form that is already disposed.
+                MessageBox.Show("Error ocured while loading options: " + ex.Message);
+                // On any load failure the form disposes itself after the message and the error goes
+                // on to the caller, which then shows no form.
                 Dispose();
+                throw;
             }
         }
         private void InitValues()
         {
             SettingsManager.LoadSettings();
-            // GetValues can return null when a value is absent; only the greeting is guarded, and
-            // the format is indexed directly.
+            // GetValues returns null when a value is absent; an absent format is taken as vCard.
             currAutoMessage = SettingsManager.hiveKey.GetValues("AutoMessageGreeting");
-            currMessageFormat = SettingsManager.hiveKey.GetValues("MessageFormat");
+            currMessageFormat = SettingsManager.hiveKey.GetValues("MessageFormat") ?? new string[] { "vcf" };
             if (currAutoMessage != null)
             {
                 textBoxAutoMsg.Text = currAutoMessage[0];

@@ -57,6 +57,8 @@ namespace RenveRel.KeepBluechattin
 			EventHandlerList events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list);
 			Assert.Single(events[typeof(ListView).GetField("ItemActivateEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)].GetInvocationList());
 			Assert.Equal("Chat with Alice", title);
+			// The closed chat lets go of the log's event: a file that comes now has no window to refresh.
+			Assert.Null(typeof(ChatLog).GetField("LogChanged", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
 			Assert.False(Cc.mUnits[0].mHasBlue);
 			Assert.Equal(Path.Combine(Bin, "Chats", "001A7DDA7113.xml"), ChatLog.LogFilePath);
 			Assert.Contains("<chat name=\"Chat with Alice\"", Log(Alice));

@@ -165,6 +165,19 @@ namespace RenveRel.KeepBluechattin
 			Assert.Equal("", Get<TextBox>(options, "textBoxAutoMsg").Text);
 			Assert.Equal(2, Get<ComboBox>(options, "comboBoxMsgFormat").SelectedIndex);
 			options.Dispose();
+
+			using (OnDialog(box => box.Close()))
+			{
+				Settings("AutoMessageGreeting;Hi");
+				options = new OptionsForm();
+				Assert.Equal(0, Get<ComboBox>(options, "comboBoxMsgFormat").SelectedIndex);   // vCard
+				options.Dispose();
+				Cc.OpenConfig();
+				Assert.Equal("vcf", Cc.messageFormat[0]);
+
+				File.Delete(Path.Combine(Bin, "Settings.cfg"));
+				Assert.Throws<FileNotFoundException>(() => new OptionsForm());
+			}
 		}
 
 		[Fact]
@@ -174,12 +187,21 @@ namespace RenveRel.KeepBluechattin
 			Start();
 			Directory.CreateDirectory(Path.Combine(Air, "inbox", Bob));
 			File.WriteAllText(Path.Combine(Air, "inbox", Bob, "note.vnt"), "BEGIN:VNOTE\r\nBODY:Hi from Bob\r\nEND:VNOTE\r\n");
-			WaitFor(() => Form.Text == "Keep Bluechattin' (1)");
+			File.WriteAllText(Path.Combine(Air, "inbox", Bob, "card.vcf"), "BEGIN:VCARD\r\nN:Doe;John\r\nEND:VCARD\r\n");
+			File.WriteAllText(Path.Combine(Air, "inbox", Bob, "plain"), "Plain hi");
+			WaitFor(() => Form.Text == "Keep Bluechattin' (1)" && Directory.GetFiles(Path.Combine(Air, "inbox", Bob)).Length == 0);
 			Assert.Equal("Bob", List.Items[0].Text);
 			Assert.True(Cc.mUnits[0].mHasInbox);
 			Assert.True(File.Exists(Path.Combine(Bin, "Inbox", "note.vnt")));
 			Assert.Contains("<text>Hi from Bob</text>", Log(Bob));
 			Assert.Contains("<attach>note.vnt</attach>", Log(Bob));
+			Assert.Contains("<text>Doe;John</text>", Log(Bob));
+			Assert.Contains("<text>Plain hi</text>", Log(Bob));
+			// The files read are let go, so the same names can come again.
+			foreach (string kept in new[] { "note.vnt", "card.vcf", "plain" })
+			{
+				File.WriteAllText(Path.Combine(Bin, "Inbox", kept), "");
+			}
 		}
 
 		[Fact]
