@@ -17,15 +17,15 @@ namespace RenveRel.KeepBluechattin
 
         private void InitializeComponent()
         {
-            this.tobbMenu = new System.Windows.Forms.MainMenu();
+            this.mainMenu = new System.Windows.Forms.MainMenu();
             this.itemOk = new System.Windows.Forms.MenuItem();
             this.labelTitle = new System.Windows.Forms.Label();
             this.labelVersion = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
-            // tobbMenu
+            // mainMenu
             // 
-            this.tobbMenu.MenuItems.Add(this.itemOk);
+            this.mainMenu.MenuItems.Add(this.itemOk);
             // 
             // itemOk
             // 
@@ -52,7 +52,7 @@ namespace RenveRel.KeepBluechattin
             this.ClientSize = new System.Drawing.Size(176, 180);
             this.Controls.Add(this.labelVersion);
             this.Controls.Add(this.labelTitle);
-            this.Menu = this.tobbMenu;
+            this.Menu = this.mainMenu;
             this.Name = "AboutForm";
             this.Text = "About";
             this.ResumeLayout(false);
@@ -61,7 +61,7 @@ namespace RenveRel.KeepBluechattin
 
         #endregion
 
-        private System.Windows.Forms.MainMenu tobbMenu;
+        private System.Windows.Forms.MainMenu mainMenu;
         private System.Windows.Forms.MenuItem itemOk;
         private System.Windows.Forms.Label labelTitle;
         private System.Windows.Forms.Label labelVersion;

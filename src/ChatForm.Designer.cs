@@ -28,7 +28,7 @@ namespace RenveRel.KeepBluechattin
         /// </summary>
         private void InitializeComponent()
         {
-            this.tobbMenu = new System.Windows.Forms.MainMenu();
+            this.mainMenu = new System.Windows.Forms.MainMenu();
             this.itemMsgCommands = new System.Windows.Forms.MenuItem();
             this.itemConvList = new System.Windows.Forms.MenuItem();
             this.itemMain = new System.Windows.Forms.MenuItem();
@@ -43,10 +43,10 @@ namespace RenveRel.KeepBluechattin
             this.webBrowserChat = new System.Windows.Forms.WebBrowser();
             this.SuspendLayout();
             // 
-            // tobbMenu
+            // mainMenu
             // 
-            this.tobbMenu.MenuItems.Add(this.itemMsgCommands);
-            this.tobbMenu.MenuItems.Add(this.itemConvList);
+            this.mainMenu.MenuItems.Add(this.itemMsgCommands);
+            this.mainMenu.MenuItems.Add(this.itemConvList);
             // 
             // itemMsgCommands
             // 
@@ -134,7 +134,7 @@ namespace RenveRel.KeepBluechattin
             this.Controls.Add(this.webBrowserChat);
             this.Controls.Add(this.labelStatus);
             this.Controls.Add(this.textBoxInput);
-            this.Menu = this.tobbMenu;
+            this.Menu = this.mainMenu;
             this.Name = "ChatForm";
             this.Text = "ChatForm";
             this.ResumeLayout(false);
@@ -143,7 +143,7 @@ namespace RenveRel.KeepBluechattin
 
         #endregion
 
-        private System.Windows.Forms.MainMenu tobbMenu;
+        private System.Windows.Forms.MainMenu mainMenu;
         private System.Windows.Forms.MenuItem itemMsgCommands;
         private System.Windows.Forms.MenuItem itemConvList;
         private System.Windows.Forms.TextBox textBoxInput;

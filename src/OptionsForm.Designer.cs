@@ -29,7 +29,7 @@ namespace RenveRel.KeepBluechattin
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OptionsForm));
-            this.tobbMenu = new System.Windows.Forms.MainMenu();
+            this.mainMenu = new System.Windows.Forms.MainMenu();
             this.itemDone = new System.Windows.Forms.MenuItem();
             this.itemCancel = new System.Windows.Forms.MenuItem();
             this.labelDefaultMsgFormat = new System.Windows.Forms.Label();
@@ -38,10 +38,10 @@ namespace RenveRel.KeepBluechattin
             this.textBoxAutoMsg = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
             // 
-            // tobbMenu
+            // mainMenu
             // 
-            this.tobbMenu.MenuItems.Add(this.itemDone);
-            this.tobbMenu.MenuItems.Add(this.itemCancel);
+            this.mainMenu.MenuItems.Add(this.itemDone);
+            this.mainMenu.MenuItems.Add(this.itemCancel);
             // 
             // itemDone
             // 
@@ -106,7 +106,7 @@ namespace RenveRel.KeepBluechattin
             this.Controls.Add(this.labelDefaultMsgFormat);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.KeyPreview = true;
-            this.Menu = this.tobbMenu;
+            this.Menu = this.mainMenu;
             this.Name = "OptionsForm";
             this.Text = "Options";
             this.ResumeLayout(false);
@@ -115,7 +115,7 @@ namespace RenveRel.KeepBluechattin
 
         #endregion
 
-        private System.Windows.Forms.MainMenu tobbMenu;
+        private System.Windows.Forms.MainMenu mainMenu;
         private System.Windows.Forms.MenuItem itemDone;
         private System.Windows.Forms.MenuItem itemCancel;
         private System.Windows.Forms.Label labelDefaultMsgFormat;
