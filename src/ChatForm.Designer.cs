@@ -29,9 +29,9 @@ namespace RenveRel.KeepBluechattin
         private void InitializeComponent()
         {
             this.mainMenu = new System.Windows.Forms.MainMenu();
-            this.itemMsgCommands = new System.Windows.Forms.MenuItem();
-            this.itemConvList = new System.Windows.Forms.MenuItem();
-            this.itemMain = new System.Windows.Forms.MenuItem();
+            this.itemSend = new System.Windows.Forms.MenuItem();
+            this.itemMenu = new System.Windows.Forms.MenuItem();
+            this.itemEmptyChat = new System.Windows.Forms.MenuItem();
             this.itemMsgFormat = new System.Windows.Forms.MenuItem();
             this.itemvCard = new System.Windows.Forms.MenuItem();
             this.itemvNote = new System.Windows.Forms.MenuItem();
@@ -45,26 +45,26 @@ namespace RenveRel.KeepBluechattin
             // 
             // mainMenu
             // 
-            this.mainMenu.MenuItems.Add(this.itemMsgCommands);
-            this.mainMenu.MenuItems.Add(this.itemConvList);
+            this.mainMenu.MenuItems.Add(this.itemSend);
+            this.mainMenu.MenuItems.Add(this.itemMenu);
             // 
-            // itemMsgCommands
+            // itemSend
             // 
-            this.itemMsgCommands.Text = "Send";
-            this.itemMsgCommands.Click += new System.EventHandler(this.sendItem_Click);
+            this.itemSend.Text = "Send";
+            this.itemSend.Click += new System.EventHandler(this.sendItem_Click);
             // 
-            // itemConvList
+            // itemMenu
             // 
-            this.itemConvList.MenuItems.Add(this.itemMain);
-            this.itemConvList.MenuItems.Add(this.itemMsgFormat);
-            this.itemConvList.MenuItems.Add(this.itemBreak);
-            this.itemConvList.MenuItems.Add(this.itemClose);
-            this.itemConvList.Text = "Menu";
+            this.itemMenu.MenuItems.Add(this.itemEmptyChat);
+            this.itemMenu.MenuItems.Add(this.itemMsgFormat);
+            this.itemMenu.MenuItems.Add(this.itemBreak);
+            this.itemMenu.MenuItems.Add(this.itemClose);
+            this.itemMenu.Text = "Menu";
             // 
-            // itemMain
+            // itemEmptyChat
             // 
-            this.itemMain.Text = "Empty Chat";
-            this.itemMain.Click += new System.EventHandler(this.deleteItem_Click);
+            this.itemEmptyChat.Text = "Empty Chat";
+            this.itemEmptyChat.Click += new System.EventHandler(this.deleteItem_Click);
             // 
             // itemMsgFormat
             // 
@@ -144,8 +144,8 @@ namespace RenveRel.KeepBluechattin
         #endregion
 
         private System.Windows.Forms.MainMenu mainMenu;
-        private System.Windows.Forms.MenuItem itemMsgCommands;
-        private System.Windows.Forms.MenuItem itemConvList;
+        private System.Windows.Forms.MenuItem itemSend;
+        private System.Windows.Forms.MenuItem itemMenu;
         private System.Windows.Forms.TextBox textBoxInput;
         private System.Windows.Forms.MenuItem itemBreak;
         private System.Windows.Forms.MenuItem itemClose;
@@ -155,7 +155,7 @@ namespace RenveRel.KeepBluechattin
         private System.Windows.Forms.MenuItem itemvCard;
         private System.Windows.Forms.MenuItem itemvNote;
         private System.Windows.Forms.MenuItem itemPlainText;
-        private System.Windows.Forms.MenuItem itemMain;
+        private System.Windows.Forms.MenuItem itemEmptyChat;
         private GUnit currConversation;
         private string currFormat;
     }

@@ -103,7 +103,7 @@ namespace RenveRel.KeepBluechattin
             }
             // Disabling Send and forcing a repaint keeps the status visible and blocks a second
             // send while the blocking call runs.
-            itemMsgCommands.Enabled = false;
+            itemSend.Enabled = false;
             this.Update();
             labelStatus.Text = DateTime.Now.TimeOfDay.ToString() + " Sending...";
             labelStatus.Update();
@@ -133,7 +133,7 @@ namespace RenveRel.KeepBluechattin
                 currConversation.mHasOutbox = false;
                 currConversation.errorSending = true;
             }
-            itemMsgCommands.Enabled = true;
+            itemSend.Enabled = true;
         }
         private void formatItem_Click(object sender, System.EventArgs e)
         {

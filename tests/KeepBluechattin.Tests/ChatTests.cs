@@ -30,7 +30,7 @@ namespace RenveRel.KeepBluechattin
 		string Send(string text)
 		{
 			Get<TextBox>(chat, "textBoxInput").Text = text;
-			Click(chat, "itemMsgCommands");
+			Click(chat, "itemSend");
 			return Get<Label>(chat, "labelStatus").Text;
 		}
 
@@ -109,7 +109,7 @@ namespace RenveRel.KeepBluechattin
 			Send("to be deleted");
 			using (OnDialog(box => box.DialogResult = DialogResult.Yes))
 			{
-				Click(chat, "itemMain");
+				Click(chat, "itemEmptyChat");
 			}
 			Assert.DoesNotContain("<message>", Log(Alice));
 		}
