@@ -91,7 +91,7 @@ namespace RenveRel.KeepBluechattin
 			}
 			menuItemAutoScanning.Checked = Cc.bAutoScanning;
 
-			// advancedSearch mode brings the Scan buttons in line with the new auto-scanning
+			// autoScanChanged brings the Scan buttons in line with the new auto-scanning
 			// state.
 			StartScanningViaUi(false,true,false);
 		}
@@ -125,7 +125,7 @@ namespace RenveRel.KeepBluechattin
 		private void OnExitClick(object sender, System.EventArgs e)
 		{
 			// Detached so the placeholder row can't open a chat during shutdown.
-			listViewMain.ItemActivate -= new EventHandler(OnContextMenuClick);
+			listViewMain.ItemActivate -= new EventHandler(OnNewMessageClick);
 			listViewMain.Items.Clear();
 
 			listViewMain.Items.Add(new ListViewItem("Quiting, please wait..."));
@@ -231,7 +231,7 @@ namespace RenveRel.KeepBluechattin
 						{
 							new_item.ImageIndex = 3;
 						}
-					// OnContextMenuClick reads the unit back from Tag.
+					// OnNewMessageClick reads the unit back from Tag.
 					new_item.Tag = unit;
 					listViewMain.Items.Add(new_item);
 				}
@@ -245,7 +245,7 @@ namespace RenveRel.KeepBluechattin
 				Text = window_title;
 				// Keeps the placeholder row from opening a chat; removing a handler that isn't
 				// attached does nothing.
-				listViewMain.ItemActivate -= new EventHandler(OnContextMenuClick);
+				listViewMain.ItemActivate -= new EventHandler(OnNewMessageClick);
 				menuItemMessageNew.Enabled = false;
 				listViewMain.Items.Add(new ListViewItem("Nothing found..."));
 			}
@@ -254,8 +254,8 @@ namespace RenveRel.KeepBluechattin
 				// For example, three units give "Keep Bluechattin' (3)".
 				Text = window_title + " (" + listViewMain.Items.Count + ")";
 				// Detached first, so the handler stays attached once however often the list refills.
-				listViewMain.ItemActivate -= new EventHandler(OnContextMenuClick);
-				listViewMain.ItemActivate += new EventHandler(OnContextMenuClick);
+				listViewMain.ItemActivate -= new EventHandler(OnNewMessageClick);
+				listViewMain.ItemActivate += new EventHandler(OnNewMessageClick);
 				menuItemMessageNew.Enabled = true;
 			}
 
@@ -271,7 +271,7 @@ namespace RenveRel.KeepBluechattin
 		/// <summary>
 		/// change scanning status on UI
 		/// </summary>
-		private bool StartScanningViaUi(bool start, bool advancedSearch, bool ended)
+		private bool StartScanningViaUi(bool start, bool autoScanChanged, bool ended)
 		{
 			if (start && !Cc.bAutoScanning && !Cc.bManualScanning)
 			{
@@ -341,7 +341,7 @@ namespace RenveRel.KeepBluechattin
 				return false;
 			}
 			else
-				if (advancedSearch && Cc.bAutoScanning && Cc.bManualScanning)
+				if (autoScanChanged && Cc.bAutoScanning && Cc.bManualScanning)
 			{
 				Cc.bStopManualScanning = true;
 				menuItemScan.Text = "Stop";
@@ -351,7 +351,7 @@ namespace RenveRel.KeepBluechattin
 				return true;
 			}
 			else
-				if (advancedSearch && !Cc.bAutoScanning && Cc.bManualScanning && Cc.bStopManualScanning && Cc.bScanInProgress)
+				if (autoScanChanged && !Cc.bAutoScanning && Cc.bManualScanning && Cc.bStopManualScanning && Cc.bScanInProgress)
 			{
 				Cc.bStopManualScanning = false;
 				scanMenuItem.Text = "Wait...";
@@ -361,7 +361,7 @@ namespace RenveRel.KeepBluechattin
 				return false;
 			}
 			else
-				if (advancedSearch && !Cc.bAutoScanning && Cc.bManualScanning && Cc.bStopManualScanning && !Cc.bScanInProgress)
+				if (autoScanChanged && !Cc.bAutoScanning && Cc.bManualScanning && Cc.bStopManualScanning && !Cc.bScanInProgress)
 			{
 				Cc.bManualScanning = false;
 				Cc.bStopManualScanning = false;
@@ -454,23 +454,23 @@ namespace RenveRel.KeepBluechattin
 		/// <summary>
 		/// create message for unit
 		/// </summary>
-		private void OnContextMenuClick(object sender, System.EventArgs e)
+		private void OnNewMessageClick(object sender, System.EventArgs e)
 		{
 			if (listViewMain.SelectedIndices.Count>0)
 			{
 				// One ChatForm is created on first use and reused; SetUnit retargets it to the
 				// chosen device.
-				if (cf == null)
+				if (chatForm == null)
 				{
-                    cf = new ChatForm();
+                    chatForm = new ChatForm();
 				}
 
                 // Takes the first selected row. New Message uses this handler too and does nothing
                 // without a selection.
-                cf.SetUnit((GUnit)listViewMain.Items[listViewMain.SelectedIndices[0]].Tag);
+                chatForm.SetUnit((GUnit)listViewMain.Items[listViewMain.SelectedIndices[0]].Tag);
 
 
-                cf.ShowDialog();
+                chatForm.ShowDialog();
 
 				FillUnits();
 				Show();
@@ -497,9 +497,9 @@ namespace RenveRel.KeepBluechattin
 		}
 		#endregion
 
-		#region Ensure menu are showed chirrectly
+		#region Ensure menu are showed correctly
 		//
-		// Ensure menu are showed chirrectly by location
+		// Ensure menu are showed correctly by location
 		//
 		private void SetBtOn()
 		{
@@ -640,7 +640,7 @@ namespace RenveRel.KeepBluechattin
 		#region Windows Form Designer generated code
 
 		#region Components
-		private ChatForm cf;
+		private ChatForm chatForm;
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.MainMenu mainMenu;
 		private System.Windows.Forms.MenuItem menuItemMenu;
@@ -652,7 +652,7 @@ namespace RenveRel.KeepBluechattin
 		private System.Windows.Forms.MenuItem menuItemMessages;
 		private System.Windows.Forms.MenuItem menuItemMessageNew;
 		private System.Windows.Forms.MenuItem menuItemMessageAuto;
-		private System.Windows.Forms.MenuItem menuItemScanning_;
+		private System.Windows.Forms.MenuItem menuItemScanning;
 		private System.Windows.Forms.MenuItem menuItemScan;
 		private System.Windows.Forms.MenuItem menuItemAutoScanning;
 		private System.Windows.Forms.MenuItem menuItemBluetooth;
@@ -684,7 +684,7 @@ namespace RenveRel.KeepBluechattin
 			this.menuItemMessageNew = new System.Windows.Forms.MenuItem();
 			this.menuItemMessageAuto = new System.Windows.Forms.MenuItem();
          
-			this.menuItemScanning_ = new System.Windows.Forms.MenuItem();
+			this.menuItemScanning = new System.Windows.Forms.MenuItem();
 			this.menuItemScan = new System.Windows.Forms.MenuItem();
 			this.menuItemAutoScanning = new System.Windows.Forms.MenuItem();
 			this.menuItemBluetooth = new System.Windows.Forms.MenuItem();
@@ -715,7 +715,7 @@ namespace RenveRel.KeepBluechattin
 			// menuItemMenu
 			// 
 			this.menuItemMenu.MenuItems.Add(this.menuItemMessages);
-			this.menuItemMenu.MenuItems.Add(this.menuItemScanning_);
+			this.menuItemMenu.MenuItems.Add(this.menuItemScanning);
 			this.menuItemMenu.MenuItems.Add(this.menuItemBluetooth);
 			this.menuItemMenu.MenuItems.Add(this.menuItemOptions);
 			this.menuItemMenu.MenuItems.Add(this.menuItemHelp);
@@ -734,18 +734,18 @@ namespace RenveRel.KeepBluechattin
 			// 
 			this.menuItemMessageNew.Enabled = false;
 			this.menuItemMessageNew.Text = "New Message";
-			this.menuItemMessageNew.Click += new System.EventHandler(this.OnContextMenuClick);
+			this.menuItemMessageNew.Click += new System.EventHandler(this.OnNewMessageClick);
 			// 
 			// menuItemMessageAuto
 			// 
 			this.menuItemMessageAuto.Text = "Msg Broadcasting (off)";
 			this.menuItemMessageAuto.Click += new System.EventHandler(this.OnAutoMessageClick);
 			// 
-			// menuItemScanning_
+			// menuItemScanning
 			// 
-			this.menuItemScanning_.MenuItems.Add(this.menuItemScan);
-			this.menuItemScanning_.MenuItems.Add(this.menuItemAutoScanning);
-			this.menuItemScanning_.Text = "Scanning";
+			this.menuItemScanning.MenuItems.Add(this.menuItemScan);
+			this.menuItemScanning.MenuItems.Add(this.menuItemAutoScanning);
+			this.menuItemScanning.Text = "Scanning";
 			// 
 			// menuItemScan
 			// 
