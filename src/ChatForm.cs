@@ -15,7 +15,7 @@ namespace RenveRel.KeepBluechattin
         {
             // Any value other than "vcf", "vnt" or "txt" falls back to vCard, matching the combo
             // default in the options window.
-            currFormat = Cc.messageFormat[0];
+            currFormat = Core.messageFormat[0];
             switch (currFormat)
             {
                 case "vcf":
@@ -45,7 +45,7 @@ namespace RenveRel.KeepBluechattin
             currConversation = conversation;
             // Opening the chat marks the conversation as no longer new.
             currConversation.mHasBlue = false;
-            if (Cc.btInitOk)
+            if (Core.btInitOk)
             {
                 textBoxInput.Enabled = true;
                 labelStatus.Text = "Write message below, press 'Send'";
@@ -109,12 +109,12 @@ namespace RenveRel.KeepBluechattin
             labelStatus.Update();
             // A result of 1 counts as success; any other value takes the failure branch, which
             // reports lastError when it is set.
-            int result = Cc.sendMessage(textBoxInput.Text.Trim(), currConversation.mDevice.DeviceAddress, currFormat);
+            int result = Core.sendMessage(textBoxInput.Text.Trim(), currConversation.mDevice.DeviceAddress, currFormat);
             if (result == 1)
             {
                 labelStatus.Text = DateTime.Now.TimeOfDay.ToString() + " Message sent";
                 // add message to the current chat
-                ChatLog.AppendMessage(Cc.frndlyMe, textBoxInput.Text, currFormat);
+                ChatLog.AppendMessage(Core.myFriendlyName, textBoxInput.Text, currFormat);
                 refreshChat(null, null);
                 currConversation.mHasOutbox = true;
                 textBoxInput.Text = "";
@@ -122,9 +122,9 @@ namespace RenveRel.KeepBluechattin
             }
             else
             {
-                if (Cc.lastError != "")
+                if (Core.lastError != "")
                 {
-                    labelStatus.Text = DateTime.Now.TimeOfDay.ToString() + " Failed (" + Cc.lastError + ")";
+                    labelStatus.Text = DateTime.Now.TimeOfDay.ToString() + " Failed (" + Core.lastError + ")";
                 }
                 else
                 {

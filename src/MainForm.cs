@@ -36,7 +36,7 @@ namespace RenveRel.KeepBluechattin
 			ShowInformation();
 
 			// Subscribed last, so a refresh can't arrive before the menus and list exist.
-			Cc.Refreshing += new EventHandler(OnUnitsChanged);
+			Core.Refreshing += new EventHandler(OnUnitsChanged);
 
 		}
 
@@ -52,7 +52,7 @@ namespace RenveRel.KeepBluechattin
 		{
 			// Only 1, 2 and 3 are handled; any other value leaves all three Bluetooth items
 			// unchecked.
-			switch (Cc.GetBluetoothState()) //from config file
+			switch (Core.GetBluetoothState()) //from config file
 			{
 				case 1: //off
 					SetBtOff();
@@ -65,9 +65,9 @@ namespace RenveRel.KeepBluechattin
 					break;
 			}
 
-			Cc.OpenConfig();
-			Cc.InitChat();
-			Cc.UpdateScan();
+			Core.OpenConfig();
+			Core.InitChat();
+			Core.UpdateScan();
 
 		}
 		#endregion
@@ -79,7 +79,7 @@ namespace RenveRel.KeepBluechattin
 		private void OnAutoScanClick(object sender, System.EventArgs e)
 		{
 			// The assignment toggles the flag, and the if tests its new value.
-			if ((Cc.bAutoScanning = !Cc.bAutoScanning))
+			if ((Core.bAutoScanning = !Core.bAutoScanning))
 			{
 				Log.Write("Auto Scanning turned on");
 				menuItemAutoScanning.Text = "Auto Scanning (on)";
@@ -89,7 +89,7 @@ namespace RenveRel.KeepBluechattin
 				Log.Write("Auto Scanning turned off");
 				menuItemAutoScanning.Text = "Auto Scanning (off)";
 			}
-			menuItemAutoScanning.Checked = Cc.bAutoScanning;
+			menuItemAutoScanning.Checked = Core.bAutoScanning;
 
 			// autoScanChanged brings the Scan buttons in line with the new auto-scanning
 			// state.
@@ -103,7 +103,7 @@ namespace RenveRel.KeepBluechattin
 		// event handler ensures that we break subthread (who detects new units) and work with GUI
 		private void OnUnitsChanged(object sender, EventArgs e)
 		{
-			// Cc.Refreshing is raised from a background thread. Invoke runs the refresh on the UI
+			// Core.Refreshing is raised from a background thread. Invoke runs the refresh on the UI
 			// thread, blocks the caller until it finishes, and needs the window handle to exist.
 			Invoke(new EventHandler(RefreshFromBackground));
 		}
@@ -137,8 +137,8 @@ namespace RenveRel.KeepBluechattin
 			Log.Write("<<< Keep Bluechattin' quits");
 
 			// Scans stop before the chat is torn down and the application exits.
-			Cc.StopAllScan();
-			Cc.DeinitChat();
+			Core.StopAllScan();
+			Core.DeinitChat();
 			Application.Exit();
 		}
 		#endregion
@@ -154,9 +154,9 @@ namespace RenveRel.KeepBluechattin
 			listViewMain.Items.Clear();
 
 			// loop all units 
-			foreach (GUnit unit in Cc.mUnits)
+			foreach (GUnit unit in Core.mUnits)
 			{
-				// Units with mVisible false stay in Cc.mUnits but get no row.
+				// Units with mVisible false stay in Core.mUnits but get no row.
 				if (unit.mVisible)
 				{
 					ListViewItem new_item = new ListViewItem();
@@ -273,11 +273,11 @@ namespace RenveRel.KeepBluechattin
 		/// </summary>
 		private bool StartScanningViaUi(bool start, bool autoScanChanged, bool ended)
 		{
-			if (start && !Cc.bAutoScanning && !Cc.bManualScanning)
+			if (start && !Core.bAutoScanning && !Core.bManualScanning)
 			{
 				// start manual scanning
 				
-				Cc.bManualScanning = true;
+				Core.bManualScanning = true;
 				// Both buttons stay disabled as "Wait..." until the ended branch re-enables them.
 				scanMenuItem.Text = "Wait...";
 				menuItemScan.Text = "Scan";
@@ -287,9 +287,9 @@ namespace RenveRel.KeepBluechattin
 				return true;
 			}
 			else
-				if (ended && !Cc.bAutoScanning && Cc.bManualScanning)
+				if (ended && !Core.bAutoScanning && Core.bManualScanning)
 			{
-				Cc.bManualScanning = false;
+				Core.bManualScanning = false;
 				menuItemScan.Text = "Scan";
 				scanMenuItem.Text = "Scan";
 				menuItemScan.Enabled = true;
@@ -297,12 +297,12 @@ namespace RenveRel.KeepBluechattin
 				return false;
 			}
 			else
-				if (start && Cc.bAutoScanning && !Cc.bManualScanning)
+				if (start && Core.bAutoScanning && !Core.bManualScanning)
 			{
-				Cc.bManualScanning = true;
+				Core.bManualScanning = true;
 				// bStopManualScanning marks that the buttons show "Stop", so the next start press
 				// takes one of the stop branches below.
-				Cc.bStopManualScanning = true;
+				Core.bStopManualScanning = true;
 				menuItemScan.Text = "Stop";
 				scanMenuItem.Text = "Stop";
 				menuItemScan.Enabled = true;
@@ -310,9 +310,9 @@ namespace RenveRel.KeepBluechattin
 				return true;
 			}
 			else
-				if (start && Cc.bAutoScanning && Cc.bScanInProgress)
+				if (start && Core.bAutoScanning && Core.bScanInProgress)
 			{
-				Cc.bStopManualScanning = false;
+				Core.bStopManualScanning = false;
 				scanMenuItem.Text = "Wait...";
 				menuItemScan.Text = "Scan";
 				menuItemScan.Enabled = false;
@@ -320,10 +320,10 @@ namespace RenveRel.KeepBluechattin
 				return false;
 			}
 			else
-				if (start && Cc.bAutoScanning && !Cc.bScanInProgress)
+				if (start && Core.bAutoScanning && !Core.bScanInProgress)
 			{
-				Cc.bManualScanning = false;
-				Cc.bStopManualScanning = false;
+				Core.bManualScanning = false;
+				Core.bStopManualScanning = false;
 				menuItemScan.Text = "Scan";
 				scanMenuItem.Text = "Scan";
 				menuItemScan.Enabled = true;
@@ -331,9 +331,9 @@ namespace RenveRel.KeepBluechattin
 				return false;
 			}
 			else
-				if (ended && Cc.bAutoScanning && Cc.bManualScanning && !Cc.bStopManualScanning)
+				if (ended && Core.bAutoScanning && Core.bManualScanning && !Core.bStopManualScanning)
 			{
-				Cc.bManualScanning = false;
+				Core.bManualScanning = false;
 				menuItemScan.Text = "Scan";
 				scanMenuItem.Text = "Scan";
 				menuItemScan.Enabled = true;
@@ -341,9 +341,9 @@ namespace RenveRel.KeepBluechattin
 				return false;
 			}
 			else
-				if (autoScanChanged && Cc.bAutoScanning && Cc.bManualScanning)
+				if (autoScanChanged && Core.bAutoScanning && Core.bManualScanning)
 			{
-				Cc.bStopManualScanning = true;
+				Core.bStopManualScanning = true;
 				menuItemScan.Text = "Stop";
 				scanMenuItem.Text = "Stop";
 				menuItemScan.Enabled = true;
@@ -351,9 +351,9 @@ namespace RenveRel.KeepBluechattin
 				return true;
 			}
 			else
-				if (autoScanChanged && !Cc.bAutoScanning && Cc.bManualScanning && Cc.bStopManualScanning && Cc.bScanInProgress)
+				if (autoScanChanged && !Core.bAutoScanning && Core.bManualScanning && Core.bStopManualScanning && Core.bScanInProgress)
 			{
-				Cc.bStopManualScanning = false;
+				Core.bStopManualScanning = false;
 				scanMenuItem.Text = "Wait...";
 				menuItemScan.Text = "Scan";
 				menuItemScan.Enabled = false;
@@ -361,10 +361,10 @@ namespace RenveRel.KeepBluechattin
 				return false;
 			}
 			else
-				if (autoScanChanged && !Cc.bAutoScanning && Cc.bManualScanning && Cc.bStopManualScanning && !Cc.bScanInProgress)
+				if (autoScanChanged && !Core.bAutoScanning && Core.bManualScanning && Core.bStopManualScanning && !Core.bScanInProgress)
 			{
-				Cc.bManualScanning = false;
-				Cc.bStopManualScanning = false;
+				Core.bManualScanning = false;
+				Core.bStopManualScanning = false;
 				menuItemScan.Text = "Scan";
 				scanMenuItem.Text = "Scan";
 				menuItemScan.Enabled = true;
@@ -385,7 +385,7 @@ namespace RenveRel.KeepBluechattin
 		{
 			if (StartScanningViaUi(true, false, false))
 			{
-				Cc.StartManualScan();
+				Core.StartManualScan();
 			}
 		}
 		#endregion
@@ -398,7 +398,7 @@ namespace RenveRel.KeepBluechattin
 		/// </summary>
 		private void OnAutoMessageClick(object sender, System.EventArgs e)
 		{
-			if ((Cc.bAutoSending = !Cc.bAutoSending))
+			if ((Core.bAutoSending = !Core.bAutoSending))
 			{
 				Log.Write("Auto Messaging turned ON");
 				menuItemMessageAuto.Text = "Auto Messaging (on)";
@@ -490,7 +490,7 @@ namespace RenveRel.KeepBluechattin
 				opts.ShowDialog();
 				opts.Dispose();
 				// Runs after the modal dialog closes, so changed options apply to scanning.
-				Cc.UpdateScan();
+				Core.UpdateScan();
 				Show();
 			}
 			catch {}
@@ -592,7 +592,7 @@ namespace RenveRel.KeepBluechattin
 			{
 				// Visible mode needs no confirmation, unlike hidden and off.
 				SetBtOn();
-				Cc.SaveBluetoothOn();
+				Core.SaveBluetoothOn();
 				return;
 			}
 
@@ -604,7 +604,7 @@ namespace RenveRel.KeepBluechattin
 					"Hidden Mode", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
 				{
 					SetBtHidden();
-					Cc.SaveBluetoothHidden();
+					Core.SaveBluetoothHidden();
 					return;
 				}
 			}
@@ -615,7 +615,7 @@ namespace RenveRel.KeepBluechattin
 					"Turning Off", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
 				{
 					SetBtOff();
-					Cc.SaveBluetoothOff();
+					Core.SaveBluetoothOff();
 				}
 			}
 		}

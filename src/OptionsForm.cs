@@ -25,8 +25,8 @@ namespace RenveRel.KeepBluechattin
         {
             SettingsManager.LoadSettings();
             // GetValues returns null when a value is absent; an absent format is taken as vCard.
-            currAutoMessage = SettingsManager.hiveKey.GetValues("AutoMessageGreeting");
-            currMessageFormat = SettingsManager.hiveKey.GetValues("MessageFormat") ?? new string[] { "vcf" };
+            currAutoMessage = SettingsManager.settings.GetValues("AutoMessageGreeting");
+            currMessageFormat = SettingsManager.settings.GetValues("MessageFormat") ?? new string[] { "vcf" };
             if (currAutoMessage != null)
             {
                 textBoxAutoMsg.Text = currAutoMessage[0];

@@ -10,7 +10,7 @@ namespace RenveRel.KeepBluechattin
 	/// </summary>
 	internal static class SettingsManager
 	{
-		internal static NameValueCollection hiveKey = new NameValueCollection();
+		internal static NameValueCollection settings = new NameValueCollection();
 
 		static string SettingsFile
 		{
@@ -19,7 +19,7 @@ namespace RenveRel.KeepBluechattin
 
 		public static void LoadSettings()
 		{
-			hiveKey = new NameValueCollection();
+			settings = new NameValueCollection();
 			using (StreamReader reader = new StreamReader(SettingsFile))
 			{
 				string[] setting;
@@ -28,7 +28,7 @@ namespace RenveRel.KeepBluechattin
 					// A line without ";" names no value and is skipped; the value keeps any ";" of its own.
 					if (setting.Length > 1)
 					{
-						hiveKey.Set(setting[0], String.Join(";", setting, 1, setting.Length - 1));
+						settings.Set(setting[0], String.Join(";", setting, 1, setting.Length - 1));
 					}
 				}
 			}
@@ -36,12 +36,12 @@ namespace RenveRel.KeepBluechattin
 
 		public static void SaveSetting(string name, string value)
 		{
-			hiveKey.Set(name, value);
+			settings.Set(name, value);
 			using (StreamWriter writer = new StreamWriter(SettingsFile))
 			{
-				foreach (string key in hiveKey.AllKeys)
+				foreach (string key in settings.AllKeys)
 				{
-					writer.WriteLine(key + ";" + hiveKey[key]);
+					writer.WriteLine(key + ";" + settings[key]);
 				}
 			}
 		}

@@ -19,8 +19,8 @@ namespace RenveRel.KeepBluechattin
 		void Open(string address)
 		{
 			Phones(Alice + ";Alice", Bob + ";Bob");
-			Cc.OpenConfig();
-			Cc.InitChat();
+			Core.OpenConfig();
+			Core.InitChat();
 			unit = new GUnit(new BluetoothDevice(address, "Alice", false));
 			chat = new ChatForm();
 			chat.Show();
@@ -59,7 +59,7 @@ namespace RenveRel.KeepBluechattin
 			Assert.Equal("Chat with Alice", title);
 			// The closed chat lets go of the log's event: a file that comes now has no window to refresh.
 			Assert.Null(typeof(ChatLog).GetField("LogChanged", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
-			Assert.False(Cc.mUnits[0].mHasBlue);
+			Assert.False(Core.mUnits[0].mHasBlue);
 			Assert.Equal(Path.Combine(Bin, "Chats", "001A7DDA7113.xml"), ChatLog.LogFilePath);
 			Assert.Contains("<chat name=\"Chat with Alice\"", Log(Alice));
 		}
@@ -97,9 +97,9 @@ namespace RenveRel.KeepBluechattin
 			Assert.Equal(status, Get<Label>(chat, "labelStatus").Text);
 			Assert.DoesNotContain("<message>", Log("00:99:99:99:99:99"));
 
-			Cc.SaveBluetoothOff();
-			Assert.Equal(0, Cc.sendMessage("hello", Alice, "txt"));
-			Assert.Equal("Bluetooth is off", Cc.lastError);
+			Core.SaveBluetoothOff();
+			Assert.Equal(0, Core.sendMessage("hello", Alice, "txt"));
+			Assert.Equal("Bluetooth is off", Core.lastError);
 		}
 
 		[Fact]
@@ -125,7 +125,7 @@ namespace RenveRel.KeepBluechattin
 				Directory.CreateDirectory(Path.Combine(Air, "inbox", sender));
 				File.WriteAllText(Path.Combine(Air, "inbox", sender, sender.Replace(":", "") + ".txt"), "from " + sender);
 			}
-			WaitFor(() => changed && Cc.mUnits.Count == 2);
+			WaitFor(() => changed && Core.mUnits.Count == 2);
 			Assert.Contains("<text>from " + Alice + "</text>", Log(Alice));
 			Assert.Contains("<text>from " + Bob + "</text>", Log(Bob));
 			Send("still to Alice");

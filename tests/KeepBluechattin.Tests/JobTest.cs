@@ -31,16 +31,16 @@ namespace RenveRel.KeepBluechattin
 			{
 				Directory.Delete(Path.Combine(Bin, "Chats"), true);
 			}
-			Cc.mUnits = new List<GUnit>();
-			Cc.bAutoScanning = Cc.bAutoSending = Cc.bManualScanning = Cc.bStopManualScanning = false;
+			Core.mUnits = new List<GUnit>();
+			Core.bAutoScanning = Core.bAutoSending = Core.bManualScanning = Core.bStopManualScanning = false;
 		}
 
 		public void Dispose()
 		{
-			Cc.StopAllScan();
-			Cc.DeinitChat();
+			Core.StopAllScan();
+			Core.DeinitChat();
 			// The program has one main window; the events let go of this test's windows.
-			typeof(Cc).GetField("Refreshing", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			typeof(Core).GetField("Refreshing", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			typeof(ChatLog).GetField("LogChanged", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			if (Form != null)
 			{

@@ -67,8 +67,8 @@ namespace RenveRel.KeepBluechattin
 			Phones(Alice + ";Alice;app");
 			Scan();
 			Assert.Equal("Keep Bluechattin' (1)", Form.Text);
-			Assert.Equal(2, Cc.mUnits.Count);
-			Assert.False(Cc.mUnits.Find(u => u.mName == "Bob").mVisible);
+			Assert.Equal(2, Core.mUnits.Count);
+			Assert.False(Core.mUnits.Find(u => u.mName == "Bob").mVisible);
 			Phones();
 			Scan();
 			Assert.Equal("Nothing found...", List.Items[0].Text);
@@ -85,7 +85,7 @@ namespace RenveRel.KeepBluechattin
 			Assert.Equal("Auto Scanning (on)", Get<MenuItem>(Form, "menuItemAutoScanning").Text);
 			WaitFor(() => List.Items[0].Text == "Bob");
 			Click(Form, "menuItemAutoScanning");
-			Assert.False(Cc.bAutoScanning);
+			Assert.False(Core.bAutoScanning);
 		}
 
 		[Fact]
@@ -125,7 +125,7 @@ namespace RenveRel.KeepBluechattin
 			Start();
 			Assert.True(Get<MenuItem>(Form, "menuItemBluetoothOff").Checked);
 			Assert.Equal("Bluetooth is disabled", List.Items[0].Text);
-			Assert.False(Cc.btInitOk);
+			Assert.False(Core.btInitOk);
 			Click(Form, "menuItemBluetoothOn");
 			Assert.Equal("Press 'Scan' to scan vicinity", List.Items[0].Text);
 			Assert.Equal("Visible", File.ReadAllText(Path.Combine(Air, "mode")));
@@ -148,7 +148,7 @@ namespace RenveRel.KeepBluechattin
 			string saved = File.ReadAllText(Path.Combine(Bin, "Settings.cfg"));
 			Assert.Contains("AutoMessageGreeting;Hi; chat?", saved);
 			Assert.Contains("MessageFormat;vnt", saved);
-			Assert.Equal("vnt", Cc.messageFormat[0]);
+			Assert.Equal("vnt", Core.messageFormat[0]);
 
 			Phones(Bob + ";Bob");
 			Click(Form, "menuItemMessageAuto");
@@ -172,8 +172,8 @@ namespace RenveRel.KeepBluechattin
 				options = new OptionsForm();
 				Assert.Equal(0, Get<ComboBox>(options, "comboBoxMsgFormat").SelectedIndex);   // vCard
 				options.Dispose();
-				Cc.OpenConfig();
-				Assert.Equal("vcf", Cc.messageFormat[0]);
+				Core.OpenConfig();
+				Assert.Equal("vcf", Core.messageFormat[0]);
 
 				File.Delete(Path.Combine(Bin, "Settings.cfg"));
 				Assert.Throws<FileNotFoundException>(() => new OptionsForm());
@@ -191,7 +191,7 @@ namespace RenveRel.KeepBluechattin
 			File.WriteAllText(Path.Combine(Air, "inbox", Bob, "plain"), "Plain hi");
 			WaitFor(() => Form.Text == "Keep Bluechattin' (1)" && Directory.GetFiles(Path.Combine(Air, "inbox", Bob)).Length == 0);
 			Assert.Equal("Bob", List.Items[0].Text);
-			Assert.True(Cc.mUnits[0].mHasInbox);
+			Assert.True(Core.mUnits[0].mHasInbox);
 			Assert.True(File.Exists(Path.Combine(Bin, "Inbox", "note.vnt")));
 			Assert.Contains("<text>Hi from Bob</text>", Log(Bob));
 			Assert.Contains("<attach>note.vnt</attach>", Log(Bob));
@@ -212,8 +212,8 @@ namespace RenveRel.KeepBluechattin
 			Click(Form, "menuItemAutoScanning");
 			WaitFor(() => List.Items[0].Text == "Bob");
 			Click(Form, "exitMenuItem");
-			Assert.False(Cc.btInitOk);
-			Thread autoScan = (Thread)typeof(Cc).GetField("autoScanThread", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			Assert.False(Core.btInitOk);
+			Thread autoScan = (Thread)typeof(Core).GetField("autoScanThread", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 			Assert.False(autoScan.IsAlive);
 		}
 	}

@@ -8,12 +8,12 @@ using Bluetooth;
 
 namespace RenveRel.KeepBluechattin
 {
-	#region Cc [internal static class]
+	#region Core [internal static class]
 
 	/// <summary>
 	/// Application core: radio state, scanning, broadcasting, sending and receiving messages
 	/// </summary>
-	internal static class Cc
+	internal static class Core
 	{
 		#region State
 
@@ -31,7 +31,7 @@ namespace RenveRel.KeepBluechattin
 
 		internal static string[] messageFormat;
 		internal static string lastError = "";
-		internal static string frndlyMe;
+		internal static string myFriendlyName;
 
 		static string greeting;
 		static bool chatStarted;
@@ -57,7 +57,7 @@ namespace RenveRel.KeepBluechattin
 		public static int GetBluetoothState()
 		{
 			SettingsManager.LoadSettings();
-			int state = Convert.ToInt32(SettingsManager.hiveKey.Get("BluetoothState"));
+			int state = Convert.ToInt32(SettingsManager.settings.Get("BluetoothState"));
 			BluetoothRadio.Mode = state == 1 ? RadioMode.Off : state == 2 ? RadioMode.Hidden : RadioMode.Visible;
 			return state;
 		}
@@ -78,15 +78,15 @@ namespace RenveRel.KeepBluechattin
 		{
 			SettingsManager.LoadSettings();
 			// an absent format is taken as vCard, as in the options window
-			messageFormat = SettingsManager.hiveKey.GetValues("MessageFormat") ?? new string[] { "vcf" };
-			greeting = SettingsManager.hiveKey.Get("AutoMessageGreeting");
+			messageFormat = SettingsManager.settings.GetValues("MessageFormat") ?? new string[] { "vcf" };
+			greeting = SettingsManager.settings.Get("AutoMessageGreeting");
 		}
 		#endregion
 
 		#region Chat
 		public static void InitChat()
 		{
-			frndlyMe = BluetoothRadio.Name;
+			myFriendlyName = BluetoothRadio.Name;
 			BluetoothRadio.StartReceiving(OnFileReceived);
 			chatStarted = true;
 		}
