@@ -100,17 +100,15 @@ namespace RenveRel.KeepBluechattin
 		{
 			//
 			// This functions reads cards (*.vcf) and notes (*.vnt) from file and
-			// takes attililuttes that we need
+			// takes attributes that we need
 			//
 			// NAME for cards
 			// Body for Notes
 			//
 
-			string extension = Path.GetExtension(fileName);
-
 			// Matching is case-sensitive, so "CARD.VCF" falls to the default branch. A name
 			// without an extension gives "" and is read as plain text.
-			string ext = extension.TrimStart('.');   // file extension without dot
+			string ext = Path.GetExtension(fileName).TrimStart('.');   // file extension without dot
 
 			try
 			{
@@ -132,11 +130,11 @@ namespace RenveRel.KeepBluechattin
 						}
 						break;
 					case "vnt":
-						using (StreamReader reader2 = File.OpenText(fileName))
+						using (StreamReader reader = File.OpenText(fileName))
 						{
-							while (!reader2.EndOfStream)
+							while (!reader.EndOfStream)
 							{
-								string NoteData = reader2.ReadLine();
+								string NoteData = reader.ReadLine();
 								if (NoteData.StartsWith("BODY:"))
 								{
 									return NoteData.Substring(5);
@@ -146,9 +144,9 @@ namespace RenveRel.KeepBluechattin
 						break;
 					case "":
 					case "txt":
-						using (StreamReader reader3 = File.OpenText(fileName))
+						using (StreamReader reader = File.OpenText(fileName))
 						{
-							return reader3.ReadToEnd();
+							return reader.ReadToEnd();
 						}
 					default:
 						return "Unknown: " + Path.GetFileName(fileName);

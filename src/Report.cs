@@ -22,8 +22,7 @@ namespace RenveRel.KeepBluechattin
                 if (strIncompleteList != null)
                 {
                     string[] arrayList = strIncompleteList.Split(';');
-                    int num = arrayList.Length;
-                    if (num > 0)
+                    if (arrayList.Length > 0)
                         return arrayList;
                 }
             }
